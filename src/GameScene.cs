@@ -43,10 +43,10 @@ public class GameScene : MonoBehaviour {
     }
 
     public void Hint() {
-        int coin = Common.GetInt(Common.KEY_COIN) - Common.COIN_PRICE;
-        Common.SetInt(Common.KEY_COIN, coin);
-        GameFace.Inst.SetTxtCoin(coin.ToString());
         if (hintCount < words[0].Length) {
+            int coin = Common.GetInt(Common.KEY_COIN) - Common.COIN_PRICE;
+            Common.SetInt(Common.KEY_COIN, coin);
+            GameFace.Inst.SetTxtCoin(coin.ToString());
             hintCount++;
         }
         GameFace.Inst.SetTxtWordShown(words[0].Substring(0, hintCount));
