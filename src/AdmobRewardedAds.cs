@@ -50,6 +50,10 @@ public class AdmobRewardedAds : MonoBehaviour {
         {
             rewardBasedVideo.Show();
         }
+        else
+        {
+            RequestRewardBasedVideo();
+        }
     }
 
     // ============ Set Event

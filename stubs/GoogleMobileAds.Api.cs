@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads (AdMob) plug-in (GoogleMobileAds.Api): no ad network; an ad loads at once
-// unless its ad unit id is empty, and a shown rewarded video is always watched to the end.
+// unless its ad unit id is empty or offline is set, and a shown rewarded video is always watched to the end.
 using System;
 
 namespace GoogleMobileAds.Api {
@@ -34,6 +34,7 @@ namespace GoogleMobileAds.Api {
     public class Ad {
         protected readonly string adUnitId;
         protected bool loaded;
+        public static bool offline;
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
@@ -42,12 +43,12 @@ namespace GoogleMobileAds.Api {
         }
 
         protected void Load(string unitId) {
-            loaded = !string.IsNullOrEmpty(unitId);
+            loaded = !offline && !string.IsNullOrEmpty(unitId);
             if (loaded) {
                 OnAdLoaded?.Invoke(this, EventArgs.Empty);
             }
             else {
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "no ad unit id" });
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = offline ? "no network" : "no ad unit id" });
             }
         }
 

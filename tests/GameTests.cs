@@ -54,6 +54,19 @@ public class GameTests {
     }
 
     [Fact]
+    public void AdmobVideoShownAfterFailedLoadAtStart() {
+        Ad.offline = true;
+        StartGame(0);
+        Ad.offline = false;
+        Common.SetInt(Common.KEY_REWARD_COUNT, 1);
+        GameFace.Inst.BtnWatch();           // no video loaded: asks for one
+        Common.SetInt(Common.KEY_REWARD_COUNT, 1);
+        GameFace.Inst.BtnWatch();
+        Assert.Contains("AdMob: showing", shown.ToString());
+        Assert.Equal(Common.COIN_HINT, Common.GetInt(Common.KEY_COIN));
+    }
+
+    [Fact]
     public void WatchCloseGivesNoCoins() {
         StartGame(0);
         GameFace.Inst.BtnMoreCoin();
@@ -65,14 +78,17 @@ public class GameTests {
 
     [Fact]
     public void HintShowsLettersOfFirstWordForCoins() {
-        StartGame(Common.COIN_PRICE * 2, 1);        // line 1 of the word list: ear,are,era
+        StartGame(Common.COIN_PRICE * 4, 1);        // line 1 of the word list: ear,are,era
         GameFace.Inst.BtnHint();
-        Assert.Equal(Common.COIN_PRICE.ToString(), GameFace.Inst.txtCoin.text);
+        Assert.Equal((Common.COIN_PRICE * 3).ToString(), GameFace.Inst.txtCoin.text);
         Assert.Equal("e", GameFace.Inst.txtWordShown.text);
         Assert.True(GameFace.Inst.shownImg.activeSelf);
         GameFace.Inst.BtnHint();
         Assert.Equal("ea", GameFace.Inst.txtWordShown.text);
-        Assert.Equal(0, Common.GetInt(Common.KEY_COIN));
+        GameFace.Inst.BtnHint();
+        GameFace.Inst.BtnHint();            // the whole word is shown: costs nothing more
+        Assert.Equal("ear", GameFace.Inst.txtWordShown.text);
+        Assert.Equal(Common.COIN_PRICE, Common.GetInt(Common.KEY_COIN));
     }
 
     [Fact]
