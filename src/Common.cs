@@ -74,22 +74,22 @@ public class Common : MonoBehaviour {
     public static void ShowTxtBg(int col, GameObject _bgTxtPrefab) {
         float dis = Screen.width / (col + 1);
         int row = (int)(Screen.height / dis);
-        int colNum = row + 3;
-        int rowNum = col + 2;
-        Vector2[,] spawnArr = new Vector2[colNum, rowNum];
+        int rowNum = row + 3;
+        int colNum = col + 2;
+        Vector2[,] spawnArr = new Vector2[rowNum, colNum];
 
         float tmpY = 0;
-        for (int i = 0; i < colNum; i++) {
+        for (int i = 0; i < rowNum; i++) {
             float tmpX = 0;
-            for (int j = 0; j < rowNum; j++) {
+            for (int j = 0; j < colNum; j++) {
                 spawnArr[i, j] = Camera.main.ScreenToWorldPoint(new Vector2(tmpX, tmpY));
                 tmpX += dis;
             }
             tmpY += dis;
         }
 
-        for (int i = 0; i < colNum; i++) {
-            for (int j = 0; j < rowNum; j++) {
+        for (int i = 0; i < rowNum; i++) {
+            for (int j = 0; j < colNum; j++) {
                 float tmpVal = Screen.width * ((float)RndInt(1, 3) / (float)(RndInt(10, 13)));
                 tmpVal /= _bgTxtPrefab.GetComponent<SpriteRenderer>().sprite.rect.width;
                 Common.InstGO(_bgTxtPrefab, spawnArr[i, j], RndInt(0, 360), alphaStrs[RndInt(0, alphaStrs.Length)], tmpVal, 0);
