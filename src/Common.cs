@@ -90,7 +90,7 @@ public class Common : MonoBehaviour {
 
         for (int i = 0; i < rowNum; i++) {
             for (int j = 0; j < colNum; j++) {
-                float tmpVal = Screen.width * ((float)RndInt(1, 3) / (float)(RndInt(10, 13)));
+                float tmpVal = Screen.width * ((float)RndInt(1, 3) / RndInt(10, 13));
                 tmpVal /= _bgTxtPrefab.GetComponent<SpriteRenderer>().sprite.rect.width;
                 Common.InstGO(_bgTxtPrefab, spawnArr[i, j], RndInt(0, 360), alphaStrs[RndInt(0, alphaStrs.Length)], tmpVal, 0);
             }
