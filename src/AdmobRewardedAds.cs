@@ -24,8 +24,7 @@ public class AdmobRewardedAds : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        string appID = androidAppId;                           
-        MobileAds.Initialize(appID);
+        MobileAds.Initialize(androidAppId);
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         rewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
         rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
@@ -39,9 +38,8 @@ public class AdmobRewardedAds : MonoBehaviour {
 
     void RequestRewardBasedVideo()              //มีการ request หลายหน
     {
-        string RewardId = androidAdmobRewardId;
         AdRequest request = new AdRequest.Builder().Build();
-        rewardBasedVideo.LoadAd(request, RewardId);
+        rewardBasedVideo.LoadAd(request, androidAdmobRewardId);
     }
 
     public void CallAdmobReward()
